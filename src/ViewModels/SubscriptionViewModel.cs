@@ -7,8 +7,6 @@ using System.Windows.Input;
 using TELTATRA.Announcer.Runtime.DataRepository.Models;
 using TELTATRA.Announcer.Runtime.DataRepository.Repositories;
 using TELTATRA.Announcer.Runtime.Helpers;
-using TELTATRA.Announcer.Runtime.Loggers;
-using TELTATRA.Announcer.WPF.Context;
 using TELTATRA.Announcer.WPF.DispatcherServiceReference;
 using TELTATRA.Announcer.WPF.Helpers;
 using TELTATRA.Announcer.WPF.Resources;

@@ -13,6 +13,7 @@ namespace TELTATRA.Announcer.WPF.Views
         public AlarmFormat()
         {
             InitializeComponent();
+            LoadViewModel(new AlarmFormatViewModel());
         }
 
         private void ShowAlarmPropertiesPopup(object sender, RoutedEventArgs e)

@@ -11,6 +11,7 @@ namespace TELTATRA.Announcer.WPF.Views
         public Audio()
         {
             InitializeComponent();
+            LoadViewModel(new AudioViewModel());
         }
     }
 }

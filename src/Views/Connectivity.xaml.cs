@@ -13,6 +13,7 @@ namespace TELTATRA.Announcer.WPF.Views
         public Connectivity()
         {
             InitializeComponent();
+            LoadViewModel(new ConnectivityViewModel());
         }
 
         private void CultureSelection_OnSelectionChanged(object sender, SelectionChangedEventArgs e)

@@ -16,6 +16,7 @@ namespace TELTATRA.Announcer.WPF.Views
         public SayAs()
         {
             this.InitializeComponent();
+            LoadViewModel(new SayAsViewModel());
         }
 
         private void SelectAllCheckBox_OnClick(object sender, RoutedEventArgs e)

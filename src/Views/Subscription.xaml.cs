@@ -13,6 +13,7 @@ namespace TELTATRA.Announcer.WPF.Views
         public Subscription()
         {
           InitializeComponent();
+          LoadViewModel(new SubscriptionViewModel());
         }
         private void RefreshStrategyDropDownItems(object sender, EventArgs e) {
             // Queued on the dispatcher so the drop-down finishes opening before its choices

@@ -1,0 +1,10 @@
+using System.Runtime.Serialization;
+
+namespace TELTATRA.Announcer.WPF.DispatcherServiceReference
+{
+    /// <summary> A schedule of a dispatcher server; the program reads none of its members. </summary>
+    [DataContract(Name = "ScheduleDto", Namespace = "http://schemas.datacontract.org/2004/07/TELTATRA.BusinessCore.Dtos")]
+    public class ScheduleDto
+    {
+    }
+}

@@ -1,0 +1,73 @@
+using System.Drawing;
+using System.Globalization;
+using System.Resources;
+
+namespace TELTATRA.Announcer.WPF.Resources
+{
+    /// <summary>
+    /// The program's texts and its tray icon, one property a key of Strings.resx. Written by hand
+    /// rather than generated at build time, so that XAML's x:Static can reach it.
+    /// </summary>
+    public class Strings
+    {
+        private static ResourceManager _resourceManager;
+
+        public static ResourceManager ResourceManager =>
+            _resourceManager ?? (_resourceManager = new ResourceManager("TELTATRA.Announcer.WPF.Resources.Strings", typeof(Strings).Assembly));
+
+        /// <summary> The culture the texts are read in; null reads the thread's UI culture. </summary>
+        public static CultureInfo Culture { get; set; }
+
+        public static Icon SpeakerIcon => (Icon)ResourceManager.GetObject(nameof(SpeakerIcon), Culture);
+
+        public static string Announcer => ResourceManager.GetString(nameof(Announcer), Culture);
+        public static string AnnouncerStillRunning => ResourceManager.GetString(nameof(AnnouncerStillRunning), Culture);
+        public static string Configure => ResourceManager.GetString(nameof(Configure), Culture);
+        public static string Error_AlarmFormatStringEmpty => ResourceManager.GetString(nameof(Error_AlarmFormatStringEmpty), Culture);
+        public static string Error_AlarmStateToAnnounce => ResourceManager.GetString(nameof(Error_AlarmStateToAnnounce), Culture);
+        public static string Error_AtLeastOneSubscription => ResourceManager.GetString(nameof(Error_AtLeastOneSubscription), Culture);
+        public static string Error_AtLeastOneSubscriptionForDispatcher => ResourceManager.GetString(nameof(Error_AtLeastOneSubscriptionForDispatcher), Culture);
+        public static string Error_ConnectionNameEmpty => ResourceManager.GetString(nameof(Error_ConnectionNameEmpty), Culture);
+        public static string Error_ConnectionNameLength => ResourceManager.GetString(nameof(Error_ConnectionNameLength), Culture);
+        public static string Error_DispatcherHostAddressEmpty => ResourceManager.GetString(nameof(Error_DispatcherHostAddressEmpty), Culture);
+        public static string Error_DispatcherHostAddressLength => ResourceManager.GetString(nameof(Error_DispatcherHostAddressLength), Culture);
+        public static string Error_DispatcherRequred => ResourceManager.GetString(nameof(Error_DispatcherRequred), Culture);
+        public static string Error_HelpFileNotFound => ResourceManager.GetString(nameof(Error_HelpFileNotFound), Culture);
+        public static string Error_InvalidDomainUser => ResourceManager.GetString(nameof(Error_InvalidDomainUser), Culture);
+        public static string Error_StrategyDuplicated => ResourceManager.GetString(nameof(Error_StrategyDuplicated), Culture);
+        public static string Error_StrategyMessagePrefixLength => ResourceManager.GetString(nameof(Error_StrategyMessagePrefixLength), Culture);
+        public static string Error_WarningRepeatTime => ResourceManager.GetString(nameof(Error_WarningRepeatTime), Culture);
+        public static string Error_WarningTextEmpty => ResourceManager.GetString(nameof(Error_WarningTextEmpty), Culture);
+        public static string Error_WarningTextLength => ResourceManager.GetString(nameof(Error_WarningTextLength), Culture);
+        public static string Exit => ResourceManager.GetString(nameof(Exit), Culture);
+        public static string Format_DefaultText => ResourceManager.GetString(nameof(Format_DefaultText), Culture);
+        public static string Label_AlarmFormat => ResourceManager.GetString(nameof(Label_AlarmFormat), Culture);
+        public static string Label_AllStrategies => ResourceManager.GetString(nameof(Label_AllStrategies), Culture);
+        public static string Label_Audio => ResourceManager.GetString(nameof(Label_Audio), Culture);
+        public static string Label_Cancel => ResourceManager.GetString(nameof(Label_Cancel), Culture);
+        public static string Label_Connectivity => ResourceManager.GetString(nameof(Label_Connectivity), Culture);
+        public static string Label_Discard => ResourceManager.GetString(nameof(Label_Discard), Culture);
+        public static string Label_HelpDocument => ResourceManager.GetString(nameof(Label_HelpDocument), Culture);
+        public static string Label_Important => ResourceManager.GetString(nameof(Label_Important), Culture);
+        public static string Label_LongTime => ResourceManager.GetString(nameof(Label_LongTime), Culture);
+        public static string Label_No => ResourceManager.GetString(nameof(Label_No), Culture);
+        public static string Label_OK => ResourceManager.GetString(nameof(Label_OK), Culture);
+        public static string Label_Save => ResourceManager.GetString(nameof(Label_Save), Culture);
+        public static string Label_SayAs => ResourceManager.GetString(nameof(Label_SayAs), Culture);
+        public static string Label_ShortDateLongTime => ResourceManager.GetString(nameof(Label_ShortDateLongTime), Culture);
+        public static string Label_ShortDateShortTime => ResourceManager.GetString(nameof(Label_ShortDateShortTime), Culture);
+        public static string Label_ShortTime => ResourceManager.GetString(nameof(Label_ShortTime), Culture);
+        public static string Label_Strategy => ResourceManager.GetString(nameof(Label_Strategy), Culture);
+        public static string Label_Subscription => ResourceManager.GetString(nameof(Label_Subscription), Culture);
+        public static string Label_WarningText => ResourceManager.GetString(nameof(Label_WarningText), Culture);
+        public static string Label_Yes => ResourceManager.GetString(nameof(Label_Yes), Culture);
+        public static string Message_CouldNotBeFound => ResourceManager.GetString(nameof(Message_CouldNotBeFound), Culture);
+        public static string Message_Testing => ResourceManager.GetString(nameof(Message_Testing), Culture);
+        public static string MigrationMessage => ResourceManager.GetString(nameof(MigrationMessage), Culture);
+        public static string TestSuccessful => ResourceManager.GetString(nameof(TestSuccessful), Culture);
+        public static string Title => ResourceManager.GetString(nameof(Title), Culture);
+        public static string Title_Win911DispatcherConnection => ResourceManager.GetString(nameof(Title_Win911DispatcherConnection), Culture);
+        public static string Warning_AboutToExit => ResourceManager.GetString(nameof(Warning_AboutToExit), Culture);
+        public static string Warning_UnsavedChanges => ResourceManager.GetString(nameof(Warning_UnsavedChanges), Culture);
+    }
+}
