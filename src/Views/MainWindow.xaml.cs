@@ -24,6 +24,8 @@ namespace TELTATRA.Announcer.WPF.Views
 
         {
             InitializeComponent();
+            // The stored language first, so that the title and the tray menu use it.
+            Helpers.CultureManager.InitializeLanguage();
             Title = WPF.Resources.Strings.Title;
 
             _notifyIcon.Icon = WPF.Resources.Strings.SpeakerIcon;
@@ -36,7 +38,6 @@ namespace TELTATRA.Announcer.WPF.Views
                 new MenuItem(WPF.Resources.Strings.Exit, OnExitClick)
             });
             _notifyIcon.DoubleClick += OnConfigureClick;
-            Helpers.CultureManager.InitializeLanguage();
         }
         #endregion
 
