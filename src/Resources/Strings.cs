@@ -49,6 +49,7 @@ namespace TELTATRA.Announcer.WPF.Resources
         public static string Label_Discard => ResourceManager.GetString(nameof(Label_Discard), Culture);
         public static string Label_HelpDocument => ResourceManager.GetString(nameof(Label_HelpDocument), Culture);
         public static string Label_Important => ResourceManager.GetString(nameof(Label_Important), Culture);
+        public static string Label_InsertAlarmProperty => ResourceManager.GetString(nameof(Label_InsertAlarmProperty), Culture);
         public static string Label_LongTime => ResourceManager.GetString(nameof(Label_LongTime), Culture);
         public static string Label_No => ResourceManager.GetString(nameof(Label_No), Culture);
         public static string Label_OK => ResourceManager.GetString(nameof(Label_OK), Culture);
@@ -64,6 +65,11 @@ namespace TELTATRA.Announcer.WPF.Resources
         public static string Message_CouldNotBeFound => ResourceManager.GetString(nameof(Message_CouldNotBeFound), Culture);
         public static string Message_Testing => ResourceManager.GetString(nameof(Message_Testing), Culture);
         public static string MigrationMessage => ResourceManager.GetString(nameof(MigrationMessage), Culture);
+        public static string Placeholder_Description => ResourceManager.GetString(nameof(Placeholder_Description), Culture);
+        public static string Placeholder_State => ResourceManager.GetString(nameof(Placeholder_State), Culture);
+        public static string Placeholder_TagName => ResourceManager.GetString(nameof(Placeholder_TagName), Culture);
+        public static string Placeholder_Time => ResourceManager.GetString(nameof(Placeholder_Time), Culture);
+        public static string Placeholder_Value => ResourceManager.GetString(nameof(Placeholder_Value), Culture);
         public static string TestSuccessful => ResourceManager.GetString(nameof(TestSuccessful), Culture);
         public static string Title => ResourceManager.GetString(nameof(Title), Culture);
         public static string Title_Win911DispatcherConnection => ResourceManager.GetString(nameof(Title_Win911DispatcherConnection), Culture);
