@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using TELTATRA.Announcer.WPF.ViewModels;
 using Telerik.Windows.Controls;
 using CheckBox = System.Windows.Controls.CheckBox;
@@ -52,6 +53,8 @@ namespace TELTATRA.Announcer.WPF.Views
                 return;
             }
 
+            // Checked and Unchecked come before the binding writes the row's selection: write it first.
+            ((CheckBox)sender).GetBindingExpression(ToggleButton.IsCheckedProperty)?.UpdateSource();
             viewModel.SelectedChanged();
         }
     }
