@@ -52,6 +52,9 @@ namespace TELTATRA.Announcer.WPF.Resources
         public static string Label_LongTime => ResourceManager.GetString(nameof(Label_LongTime), Culture);
         public static string Label_No => ResourceManager.GetString(nameof(Label_No), Culture);
         public static string Label_OK => ResourceManager.GetString(nameof(Label_OK), Culture);
+        public static string Label_OutputDevice => ResourceManager.GetString(nameof(Label_OutputDevice), Culture);
+        public static string Label_Preview => ResourceManager.GetString(nameof(Label_Preview), Culture);
+        public static string Label_Rate => ResourceManager.GetString(nameof(Label_Rate), Culture);
         public static string Label_Save => ResourceManager.GetString(nameof(Label_Save), Culture);
         public static string Label_SayAs => ResourceManager.GetString(nameof(Label_SayAs), Culture);
         public static string Label_ShortDateLongTime => ResourceManager.GetString(nameof(Label_ShortDateLongTime), Culture);
@@ -59,11 +62,14 @@ namespace TELTATRA.Announcer.WPF.Resources
         public static string Label_ShortTime => ResourceManager.GetString(nameof(Label_ShortTime), Culture);
         public static string Label_Strategy => ResourceManager.GetString(nameof(Label_Strategy), Culture);
         public static string Label_Subscription => ResourceManager.GetString(nameof(Label_Subscription), Culture);
+        public static string Label_Voice => ResourceManager.GetString(nameof(Label_Voice), Culture);
+        public static string Label_Volume => ResourceManager.GetString(nameof(Label_Volume), Culture);
         public static string Label_WarningText => ResourceManager.GetString(nameof(Label_WarningText), Culture);
         public static string Label_Yes => ResourceManager.GetString(nameof(Label_Yes), Culture);
         public static string Message_CouldNotBeFound => ResourceManager.GetString(nameof(Message_CouldNotBeFound), Culture);
         public static string Message_Testing => ResourceManager.GetString(nameof(Message_Testing), Culture);
         public static string MigrationMessage => ResourceManager.GetString(nameof(MigrationMessage), Culture);
+        public static string Preview_DefaultText => ResourceManager.GetString(nameof(Preview_DefaultText), Culture);
         public static string TestSuccessful => ResourceManager.GetString(nameof(TestSuccessful), Culture);
         public static string Title => ResourceManager.GetString(nameof(Title), Culture);
         public static string Title_Win911DispatcherConnection => ResourceManager.GetString(nameof(Title_Win911DispatcherConnection), Culture);
