@@ -50,6 +50,7 @@ namespace TELTATRA.Announcer.WPF.Resources
         public static string Label_HelpDocument => ResourceManager.GetString(nameof(Label_HelpDocument), Culture);
         public static string Label_Important => ResourceManager.GetString(nameof(Label_Important), Culture);
         public static string Label_LongTime => ResourceManager.GetString(nameof(Label_LongTime), Culture);
+        public static string Label_MessagePrefix => ResourceManager.GetString(nameof(Label_MessagePrefix), Culture);
         public static string Label_No => ResourceManager.GetString(nameof(Label_No), Culture);
         public static string Label_OK => ResourceManager.GetString(nameof(Label_OK), Culture);
         public static string Label_Save => ResourceManager.GetString(nameof(Label_Save), Culture);

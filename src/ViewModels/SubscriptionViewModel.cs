@@ -78,7 +78,7 @@ namespace TELTATRA.Announcer.WPF.ViewModels
 
             Model.AnnouncementConditions.Add(new AnnouncementCondition
             {
-                DispatcherId = Dispatcher.Model.DispatcherCollection.FirstOrDefault().Id
+                DispatcherId = Dispatcher.Model.DispatcherCollection.FirstOrDefault()?.Id ?? Guid.Empty
             });
         }
         public void Delete(Guid id)
@@ -367,7 +367,7 @@ namespace TELTATRA.Announcer.WPF.ViewModels
                     // Each configured server requires at least one subscription.
                     foreach (var dispatcher in Dispatcher.Model.DispatcherCollection.Where(d => Model.AnnouncementConditions.All(a => a.DispatcherId != d.Id)))
                     {
-                        Errors.Add(string.Format(string.Format(Strings.Error_AtLeastOneSubscriptionForDispatcher, dispatcher.Name)));
+                        Errors.Add(string.Format(Strings.Error_AtLeastOneSubscriptionForDispatcher, dispatcher.Name));
                     }
                 }
 
