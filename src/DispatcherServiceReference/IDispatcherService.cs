@@ -3,7 +3,7 @@ namespace TELTATRA.Announcer.WPF.DispatcherServiceReference {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.ServiceContractAttribute(Namespace="TELTATRA.BusinessCore.Interfaces", ConfigurationName="DispatcherServiceReference.IDispatcherService")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="TELTATRA.BusinessCore.Interfaces", ConfigurationName="TELTATRA.Announcer.WPF.DispatcherServiceReference.IDispatcherService")]
     public interface IDispatcherService {
         
         [System.ServiceModel.OperationContractAttribute(Action="TELTATRA.BusinessCore.Interfaces/IDispatcherService/FetchLabel", ReplyAction="TELTATRA.BusinessCore.Interfaces/IDispatcherService/FetchLabelResponse")]
