@@ -45,16 +45,15 @@ namespace TELTATRA.Announcer.WPF.Resources
         public static string Format_DefaultText => ResourceManager.GetString(nameof(Format_DefaultText), Culture);
         public static string Label_ActiveAcked => ResourceManager.GetString(nameof(Label_ActiveAcked), Culture);
         public static string Label_ActiveUnack => ResourceManager.GetString(nameof(Label_ActiveUnack), Culture);
+        public static string Label_Add => ResourceManager.GetString(nameof(Label_Add), Culture);
         public static string Label_AlarmFormat => ResourceManager.GetString(nameof(Label_AlarmFormat), Culture);
         public static string Label_AllStrategies => ResourceManager.GetString(nameof(Label_AllStrategies), Culture);
         public static string Label_Audio => ResourceManager.GetString(nameof(Label_Audio), Culture);
         public static string Label_Cancel => ResourceManager.GetString(nameof(Label_Cancel), Culture);
-        public static string Label_ConnectionWarning => ResourceManager.GetString(nameof(Label_ConnectionWarning), Culture);
         public static string Label_Connectivity => ResourceManager.GetString(nameof(Label_Connectivity), Culture);
         public static string Label_Delete => ResourceManager.GetString(nameof(Label_Delete), Culture);
         public static string Label_Discard => ResourceManager.GetString(nameof(Label_Discard), Culture);
         public static string Label_DomainUser => ResourceManager.GetString(nameof(Label_DomainUser), Culture);
-        public static string Label_Edit => ResourceManager.GetString(nameof(Label_Edit), Culture);
         public static string Label_Export => ResourceManager.GetString(nameof(Label_Export), Culture);
         public static string Label_HelpDocument => ResourceManager.GetString(nameof(Label_HelpDocument), Culture);
         public static string Label_HostAddress => ResourceManager.GetString(nameof(Label_HostAddress), Culture);
