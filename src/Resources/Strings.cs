@@ -67,7 +67,6 @@ namespace TELTATRA.Announcer.WPF.Resources
         public static string Label_LongTime => ResourceManager.GetString(nameof(Label_LongTime), Culture);
         public static string Label_MessagePrefix => ResourceManager.GetString(nameof(Label_MessagePrefix), Culture);
         public static string Label_Name => ResourceManager.GetString(nameof(Label_Name), Culture);
-        public static string Label_No => ResourceManager.GetString(nameof(Label_No), Culture);
         public static string Label_OK => ResourceManager.GetString(nameof(Label_OK), Culture);
         public static string Label_OutputDevice => ResourceManager.GetString(nameof(Label_OutputDevice), Culture);
         public static string Label_Preview => ResourceManager.GetString(nameof(Label_Preview), Culture);
@@ -86,7 +85,6 @@ namespace TELTATRA.Announcer.WPF.Resources
         public static string Label_Voice => ResourceManager.GetString(nameof(Label_Voice), Culture);
         public static string Label_Volume => ResourceManager.GetString(nameof(Label_Volume), Culture);
         public static string Label_WarningText => ResourceManager.GetString(nameof(Label_WarningText), Culture);
-        public static string Label_Yes => ResourceManager.GetString(nameof(Label_Yes), Culture);
         public static string Message_CouldNotBeFound => ResourceManager.GetString(nameof(Message_CouldNotBeFound), Culture);
         public static string Message_Testing => ResourceManager.GetString(nameof(Message_Testing), Culture);
         public static string MigrationMessage => ResourceManager.GetString(nameof(MigrationMessage), Culture);
