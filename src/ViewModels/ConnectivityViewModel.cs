@@ -132,9 +132,7 @@ namespace TELTATRA.Announcer.WPF.ViewModels
                 Errors.Add(Strings.Error_ConnectionNameEmpty);
             }
 
-            // Model.Name is assumed non-null here; the empty check above adds an error but does
-            // not stop this line.
-            if (Model.Name.Length > 200)
+            if (Model.Name?.Length > 200)
             {
                 Errors.Add(Strings.Error_ConnectionNameLength);
             }
@@ -147,11 +145,11 @@ namespace TELTATRA.Announcer.WPF.ViewModels
 
             // Each dispatcher must announce at least one of the four alarm states, or it would
             // never speak.
-            if (Dispatcher.Model.DispatcherCollection.Any(d =>
+            if (Dispatcher.Model.DispatcherCollection?.Any(d =>
                 d.IsAnnouncedInActiveAcked == false &&
                 d.IsAnnouncedInActiveUnack == false &&
                 d.IsAnnouncedInInactiveAcked == false &&
-                d.IsAnnouncedInInactiveUnack == false))
+                d.IsAnnouncedInInactiveUnack == false) == true)
             {
                 Errors.Add(Strings.Error_AlarmStateToAnnounce);
             }
@@ -252,17 +250,19 @@ namespace TELTATRA.Announcer.WPF.ViewModels
             {
                 // Uses the per-user Run key; the value name is the app title and the command runs
                 // this executable with the "background" argument.
-                var rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
-
-                if (Model.IsStartedWithWindows)
+                using (var rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true))
                 {
-                    rk.SetValue(Strings.Title, $"{System.Reflection.Assembly.GetExecutingAssembly().Location} background");
-                }
-                else
-                {
-                    // DeleteValue throws when the value is missing; the catch below turns that
-                    // into a warning log.
-                    rk.DeleteValue(Strings.Title);
+                    if (Model.IsStartedWithWindows)
+                    {
+                        // The path is quoted, as it may hold spaces.
+                        rk.SetValue(Strings.Title, $"\"{System.Reflection.Assembly.GetExecutingAssembly().Location}\" background");
+                    }
+                    else
+                    {
+                        // DeleteValue throws when the value is missing; the catch below turns that
+                        // into a warning log.
+                        rk.DeleteValue(Strings.Title);
+                    }
                 }
             }
             catch

@@ -78,7 +78,7 @@ namespace TELTATRA.Announcer.WPF.ViewModels
 
             Model.AnnouncementConditions.Add(new AnnouncementCondition
             {
-                DispatcherId = Dispatcher.Model.DispatcherCollection.FirstOrDefault().Id
+                DispatcherId = Dispatcher.Model.DispatcherCollection?.FirstOrDefault()?.Id ?? Guid.Empty
             });
         }
         public void Delete(Guid id)
@@ -372,10 +372,10 @@ namespace TELTATRA.Announcer.WPF.ViewModels
                 }
 
                 // At least one alarm state should be enabled for announcement.
-                if (Dispatcher.Model.DispatcherCollection.Any(d => !d.IsAnnouncedInActiveAcked &&
+                if (Dispatcher.Model.DispatcherCollection?.Any(d => !d.IsAnnouncedInActiveAcked &&
                                                                    !d.IsAnnouncedInActiveUnack &&
                                                                    !d.IsAnnouncedInInactiveAcked &&
-                                                                   !d.IsAnnouncedInInactiveUnack))
+                                                                   !d.IsAnnouncedInInactiveUnack) == true)
                 {
                     Errors.Add(Strings.Error_AlarmStateToAnnounce);
                 }

@@ -54,6 +54,10 @@ namespace TELTATRA.Announcer.WPF.Tests.ViewModels
                 Assert.Equal(new[] { Strings.Error_AlarmStateToAnnounce }, vm.Errors);
                 vm.Dispatcher.Model.DispatcherCollection.Clear();
                 Assert.Equal(new[] { Strings.Error_DispatcherRequred }, vm.Errors);
+                vm.Model.Name = null;
+                vm.Dispatcher.Model.DispatcherCollection = null;
+                vm.ValidateModel();
+                Assert.Equal(new[] { Strings.Error_ConnectionNameEmpty, Strings.Error_DispatcherRequred }, vm.Errors);
 
                 vm.Save();
                 Assert.Null(new ConnectivityRepository().GetDefault());
@@ -89,15 +93,17 @@ namespace TELTATRA.Announcer.WPF.Tests.ViewModels
             // Windows always has the Run key; a new Mono registry lacks it, and is left so.
             const string runKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Run";
             var existed = Registry.CurrentUser.OpenSubKey(runKey) != null;
+            Registry.CurrentUser.CreateSubKey(runKey).Dispose();
             using (new TestStore())
-            using (var run = Registry.CurrentUser.CreateSubKey(runKey))
             using (var vm = new ConnectivityViewModel())
             {
                 vm.Load();
-                Assert.EndsWith(" background", (string)run.GetValue(Strings.Title));
+                using (var run = Registry.CurrentUser.OpenSubKey(runKey))
+                    Assert.Equal($"\"{typeof(ConnectivityViewModel).Assembly.Location}\" background", run.GetValue(Strings.Title));
                 vm.Model.IsStartedWithWindows = false;
                 vm.SetStartupWithWindows();
-                Assert.Null(run.GetValue(Strings.Title));
+                using (var run = Registry.CurrentUser.OpenSubKey(runKey))
+                    Assert.Null(run.GetValue(Strings.Title));
             }
 
             if (!existed) Registry.CurrentUser.DeleteSubKeyTree(runKey);

@@ -73,6 +73,15 @@ namespace TELTATRA.Announcer.WPF.Tests.ViewModels
 
                 viewModel.Model.AnnouncementConditions.Remove(twice);
                 Assert.False(first.IsStrategyDuplicated);
+
+                // No server configured: Add gives a condition without one, and validation asks for one.
+                DispatchersViewModel.Singleton.Model = new Dispatcher();
+                viewModel.Model = new Subscription();
+                viewModel.AddCommand.Execute(null);
+                Assert.Equal(Guid.Empty, viewModel.Model.AnnouncementConditions.Single().DispatcherId);
+                DispatchersViewModel.Singleton.Model.DispatcherCollection = null;
+                viewModel.Model.AnnouncementConditions.Clear();
+                Assert.Equal(new[] { Strings.Error_AtLeastOneSubscription, Strings.Error_DispatcherRequred }, viewModel.Errors);
             }
         }
 
