@@ -195,7 +195,7 @@ namespace TELTATRA.Announcer.WPF.Views
                 var content = tabsContainer.Content as Telerik.Windows.Controls.RadTabControl;
                 // The Subscription tab is enabled or disabled only while Connectivity is the
                 // selected tab; it is disabled while dispatcher edits are unsaved.
-                if ((content as Telerik.Windows.Controls.RadTabControl)?.SelectedContent is Connectivity)
+                if (content?.SelectedContent is Connectivity)
                 {
                     tabsContainer.SubscriptionTab.IsEnabled = !ViewModels.DispatchersViewModel.Singleton.IsDirty;
                 }

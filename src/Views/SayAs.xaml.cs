@@ -23,7 +23,7 @@ namespace TELTATRA.Announcer.WPF.Views
         private void SelectAllCheckBox_OnClick(object sender, RoutedEventArgs e)
         {
             // Handlers do nothing until a SayAsViewModel is bound as DataContext.
-            if (((FrameworkElement)this).DataContext is not SayAsViewModel viewModel)
+            if (DataContext is not SayAsViewModel viewModel)
             {
                 return;
             }
@@ -38,7 +38,7 @@ namespace TELTATRA.Announcer.WPF.Views
 
         private void ImportButtonClick(object sender, RoutedEventArgs e)
         {
-            if (((FrameworkElement)this).DataContext is not SayAsViewModel viewModel)
+            if (DataContext is not SayAsViewModel viewModel)
             {
                 return;
             }
@@ -48,7 +48,7 @@ namespace TELTATRA.Announcer.WPF.Views
 
         private void SelectedCheckboxChanged(object sender, RoutedEventArgs e)
         {
-            if (((FrameworkElement)this).DataContext is not SayAsViewModel viewModel)
+            if (DataContext is not SayAsViewModel viewModel)
             {
                 return;
             }
