@@ -77,7 +77,7 @@ namespace TELTATRA.Announcer.WPF.ViewModels
         /// </summary>
         public Runtime.DataRepository.Models.DispatcherItem GetNewDispatcher()
         {
-            var result = new Runtime.DataRepository.Models.DispatcherItem
+            return new Runtime.DataRepository.Models.DispatcherItem
             {
                 DispatcherHostAddress = Model.DispatcherCollection.Count > 0 ? string.Empty : AppSettings.DispatcherEndpoint ?? "localhost",
                 Name = Model.DispatcherCollection.Count > 0 ? string.Empty : Environment.MachineName ?? "",
@@ -87,7 +87,6 @@ namespace TELTATRA.Announcer.WPF.ViewModels
                 WarningRepeatTime = TimeSpan.FromMinutes(5),
                 WarningMessage = Strings.Label_WarningText
             };
-            return result;
         }
 
 
